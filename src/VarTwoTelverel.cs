@@ -75,7 +75,6 @@ public class VarTwoTelverel : MonoBehaviour
         if (saatRendi <= 1.2f && !gembokDua)
         {
             gembokDua = true;
-            gembokSatu = false;
             Invoke("SimpanRandom", 0.3f);
             SimpanRandom();
         }
@@ -83,6 +82,7 @@ public class VarTwoTelverel : MonoBehaviour
         if (saatRendi <= 0)
         {
             saatRendi = 3.0f;
+            gembokSatu = false;
         }
 
 
