@@ -140,8 +140,6 @@ namespace UnityEngine
 			return added;
 		}
 
-		public T GetComponent<T> () { return components.OfType<T> ().FirstOrDefault (); }
-
 		/// <summary>Calls the method of that name on each script of this object.</summary>
 		public void SendMessage (string methodName) { Behaviours ().ForEach (b => b.Send (methodName)); }
 
@@ -271,8 +269,6 @@ namespace UnityEngine
 
 	public struct Color
 	{
-		public float r, g, b, a;
-
 		public static Color clear { get { return new Color (); } }
 	}
 

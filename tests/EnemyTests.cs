@@ -18,14 +18,6 @@ public class EnemyTests : EngineTest
 		return enemy;
 	}
 
-	static GameObject Meet (Component part, string tag)
-	{
-		GameObject other = new GameObject (tag, tag);
-		Engine.Trigger (part.gameObject, other);
-		Engine.Step (0.02f);
-		return other;
-	}
-
 	[Fact]
 	public void EnemyTankMovesFiresAndScoresWhenHit ()
 	{

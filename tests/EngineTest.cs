@@ -35,6 +35,15 @@ public abstract class EngineTest
 		return Engine.live.Contains (part.gameObject);
 	}
 
+	/// <summary>An object of that tag meets part, as the physics would report it; the frame ends.</summary>
+	protected static GameObject Meet (Component part, string tag)
+	{
+		GameObject other = new GameObject (tag, tag);
+		Engine.Trigger (part.gameObject, other);
+		Engine.Step (0.02f);
+		return other;
+	}
+
 	protected static int Pref (string key)
 	{
 		return PlayerPrefs.GetInt (key);

@@ -20,12 +20,6 @@ public class PlayerTests : EngineTest
 		return tank;
 	}
 
-	static void Meet (Component part, string tag)
-	{
-		Engine.Trigger (part.gameObject, new GameObject (tag, tag));
-		Engine.Step (0.02f);
-	}
-
 	[Fact]
 	public void PlayerTankMovesFiresAndMeetsThings ()
 	{
