@@ -14,6 +14,16 @@ public class GameTests : EngineTest
 		return game;
 	}
 
+	/// <summary>A started game whose kill count passes every threshold, so it rises a level per unlock.</summary>
+	static VarTwoTelverel ClimbingGame (NetworkReachability network)
+	{
+		VarTwoTelverel game = NewGame ();
+		Application.internetReachability = network;
+		Engine.Step (0.02f);
+		PlayerPrefs.SetInt ("entehSomprete", 999);
+		return game;
+	}
+
 	[Fact]
 	public void NewGameResetsTheRunAndLoadsThePlayScenes ()
 	{
@@ -98,11 +108,8 @@ public class GameTests : EngineTest
 	[Fact]
 	public void StagesWrapAndLevelSixLoadsSceneThree ()
 	{
-		VarTwoTelverel game = NewGame ();
+		VarTwoTelverel game = ClimbingGame (NetworkReachability.ReachableViaLocalAreaNetwork);
 		game.batasTukul = 3;
-		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-		Engine.Step (0.02f);
-		PlayerPrefs.SetInt ("entehSomprete", 999);
 		Dictionary<int, int> stage = new Dictionary<int, int> ();
 		RunUntil (() => (stage[Pref ("tingKat")] = Pref ("giliRan")) > 0 && Pref ("tingKat") == 6);
 		Assert.Equal (new[] { 1, 2, 3, 1, 2, 3 }, stage.OrderBy (s => s.Key).Select (s => s.Value));
@@ -117,10 +124,7 @@ public class GameTests : EngineTest
 	[Fact]
 	public void LevelFiveQuitsWhenTheNetworkIsUnreachable ()
 	{
-		VarTwoTelverel game = NewGame ();
-		Application.internetReachability = NetworkReachability.NotReachable;
-		Engine.Step (0.02f);
-		PlayerPrefs.SetInt ("entehSomprete", 999);
+		VarTwoTelverel game = ClimbingGame (NetworkReachability.NotReachable);
 		RunUntil (() => game.gambarError.activeSelf || Pref ("tingKat") == 5);
 		Assert.False (game.gambarError.activeSelf);
 		Engine.Run (4.5f);
@@ -136,10 +140,7 @@ public class GameTests : EngineTest
 	[Fact]
 	public void LevelThirteenReturnsToTheMenu ()
 	{
-		VarTwoTelverel game = NewGame ();
-		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-		Engine.Step (0.02f);
-		PlayerPrefs.SetInt ("entehSomprete", 999);
+		VarTwoTelverel game = ClimbingGame (NetworkReachability.ReachableViaLocalAreaNetwork);
 		RunUntil (() => game.gambarBerhasil.activeSelf || Pref ("tingKat") == 13);
 		Assert.Equal (13, Pref ("tingKat"));
 		Assert.True (game.gambarBerhasil.activeSelf);
