@@ -12,14 +12,13 @@ public class AdaGue : MonoBehaviour {
 	private int awalTingkat;
 	private int akhirTingkat;
 
-	private float gesKcptan = 1.0f;
-	private float kcptan = 1.05f;
-	private float perkaLian = 1.0f;
-	private float saatGue = 0.6f;
+	private float speedScale = 1.05f;
+	private float moveSpeed = 1.0f;
+	private float fireCooldown = 0.6f;
 	private float saatBunyi = 1.0f;
 	private float jedaData = 0.6f;
 
-	private int iHave = 5;
+	private int ammo = 5;
 
 	public Texture2D tombolYase;
 	public Texture2D tombolYawah;
@@ -32,28 +31,28 @@ public class AdaGue : MonoBehaviour {
 	public Texture2D dorKiri;
 
 	public GameObject ngeCrit;
-	private int soDot;
+	private int heading;
 
 	public GameObject tarOgud;
-	private int liviL;
+	private int level;
 
 	void Awake ()
 	{
-		liviL = PlayerPrefs.GetInt ("tingKat");
+		level = PlayerPrefs.GetInt ("tingKat");
 
 		// Ammo starts at 8 only on level 4 or odd levels from 7 up, and only with network access;
 		// otherwise it stays at 5.
-		if (liviL == 4 || liviL >= 7 && liviL % 2 == 1)
+		if (level == 4 || level >= 7 && level % 2 == 1)
 		{
 			if (Application.internetReachability == NetworkReachability.NotReachable)
 			{
 				Debug.Log (" internet   E  R  R  O  R ");
-				iHave = 5;
+				ammo = 5;
 			}
 			else
 			{
 				Debug.Log (" I N T E R N E T    O  K ");
-				iHave = 8;
+				ammo = 8;
 			}
 		}
 		// Resets the time scale in case the previous scene ended paused.
@@ -63,24 +62,23 @@ public class AdaGue : MonoBehaviour {
 	void Start()
 	{
 		// Publishes the starting ammo so other scripts polling "punAbdi" see it.
-		PlayerPrefs.SetInt ("punAbdi", iHave);
+		PlayerPrefs.SetInt ("punAbdi", ammo);
 
 		awalTingkat = PlayerPrefs.GetInt ("tingKat");
 
-		gesKcptan = PlayerPrefs.GetFloat ("gaSpidi");
 		// Movement speed is the saved "gaSpidi" scaled by 1.05, so a missing key gives 0 and the
 		// tank cannot move.
-		perkaLian = gesKcptan * kcptan;
+		moveSpeed = PlayerPrefs.GetFloat ("gaSpidi") * speedScale;
 	}
 	
 	void Update()
 	{
-		saatGue -= Time.deltaTime;
+		fireCooldown -= Time.deltaTime;
 		saatBunyi -= Time.deltaTime;
 
 		// Low-ammo warning fires at most once every 30 seconds while ammo is 1 or 2; at 0 it stays
 		// silent.
-		if (iHave <= 2 && iHave > 0 && saatBunyi <= 0.0f)
+		if (ammo <= 2 && ammo > 0 && saatBunyi <= 0.0f)
 		{
 			saatBunyi = 30.0f;
 			Instantiate (buahMoAbis);
@@ -92,7 +90,7 @@ public class AdaGue : MonoBehaviour {
 		if (jedaData <= 0.0f)
 		{
 			akhirTingkat = PlayerPrefs.GetInt ("tingKat");
-			iHave = PlayerPrefs.GetInt ("punAbdi");
+			ammo = PlayerPrefs.GetInt ("punAbdi");
 			jedaData = 0.6f;
 		}
 
@@ -111,49 +109,49 @@ public class AdaGue : MonoBehaviour {
 		// division, so sizes round down.
 		if (GUI.RepeatButton (new Rect (Screen.width * 319 / 720, Screen.height * 919 / 1280, Screen.width * 82 / 720, Screen.height * 82 / 1280), tombolYase))
 		{
-			soDot = 0;
+			heading = 0;
 			JalanLoo ();
 		}
 
 		if (GUI.RepeatButton (new Rect (Screen.width * 319 / 720, Screen.height * 1105 / 1280, Screen.width * 82 / 720, Screen.height * 82 / 1280), tombolYawah))
 		{
-			soDot = 180;
+			heading = 180;
 			JalanLoo ();
 		}
 
 		if (GUI.RepeatButton (new Rect (Screen.width * 412 / 720, Screen.height * 1012 / 1280, Screen.width * 82 / 720, Screen.height * 82 / 1280), tombolKanan))
 		{
-			soDot = 90;
+			heading = 90;
 			JalanLoo ();
 		}
 
 		if (GUI.RepeatButton (new Rect (Screen.width * 226 / 720, Screen.height * 1012 / 1280, Screen.width * 82 / 720, Screen.height * 82 / 1280), tombolKiri))
 		{
-			soDot = 270;
+			heading = 270;
 			JalanLoo ();
 		}
 
 		if (GUI.RepeatButton (new Rect (Screen.width * 322 / 720, Screen.height * 833 / 1280, Screen.width * 76 / 720, Screen.height * 76 / 1280), dorYase))
 		{
-			soDot = 0;
+			heading = 0;
 			JalanFire ();
 		}
 
 		if (GUI.RepeatButton (new Rect (Screen.width * 322 / 720, Screen.height * 1196 / 1280, Screen.width * 76 / 720, Screen.height * 76 / 1280), dorYawah))
 		{
-			soDot = 180;
+			heading = 180;
 			JalanFire ();
 		}
 
 		if (GUI.RepeatButton (new Rect (Screen.width * 504 / 720, Screen.height * 1015 / 1280, Screen.width * 76 / 720, Screen.height * 76 / 1280), dorKanan))
 		{
-			soDot = 90;
+			heading = 90;
 			JalanFire ();
 		}
 
 		if (GUI.RepeatButton (new Rect (Screen.width * 140 / 720, Screen.height * 1015 / 1280, Screen.width * 76 / 720, Screen.height * 76 / 1280), dorKiri))
 		{
-			soDot = 270;
+			heading = 270;
 			JalanFire ();
 		}
 	}
@@ -164,49 +162,47 @@ public class AdaGue : MonoBehaviour {
 	/// </summary>
 	public void JalanLoo ()
 	{
-		Vector3 kemudi = new Vector3 (0.0f, 0.0f, -1.0f);
-		transform.rotation = Quaternion.AngleAxis (soDot, kemudi);
-		transform.Translate (new Vector3 (0.0f, perkaLian, 0.0f) * Time.deltaTime);
+		transform.rotation = Quaternion.AngleAxis (heading, Vector3.back);
+		transform.Translate (new Vector3 (0.0f, moveSpeed, 0.0f) * Time.deltaTime);
 	}
 
 	public void JalanFire ()
 	{
-		Vector3 kemudi = new Vector3 (0.0f, 0.0f, -1.0f);
-		transform.rotation = Quaternion.AngleAxis (soDot, kemudi);
+		transform.rotation = Quaternion.AngleAxis (heading, Vector3.back);
 		// Firing moves the tank too, at 81% of normal speed.
-		transform.Translate (new Vector3 (0.0f, perkaLian * 0.81f, 0.0f) * Time.deltaTime);
+		transform.Translate (new Vector3 (0.0f, moveSpeed * 0.81f, 0.0f) * Time.deltaTime);
 		
 		// At most one shot per 0.9 seconds, and none when ammo is 0.
-		if (iHave > 0 && saatGue <= 0.0f)
+		if (ammo > 0 && fireCooldown <= 0.0f)
 		{
-			saatGue = 0.9f;
-			iHave -= 1;
-			PlayerPrefs.SetInt ("punAbdi", iHave);
+			fireCooldown = 0.9f;
+			ammo -= 1;
+			PlayerPrefs.SetInt ("punAbdi", ammo);
 			Instantiate (tarOgud);
 			Instantiate (ngeCrit, transform.position, transform.rotation);
 		}
 	}
 
-	void OnTriggerEnter2D (Collider2D kampreTa)
+	void OnTriggerEnter2D (Collider2D other)
 	{
-		if (kampreTa.gameObject.CompareTag ("BiruSatu"))
+		if (other.gameObject.CompareTag ("BiruSatu"))
 		{
-			Destroy (kampreTa.gameObject);
+			Destroy (other.gameObject);
 			Instantiate (dodoLolet);
 			// A pickup refills ammo to 8 rather than adding to it.
-			iHave = 8;
-			PlayerPrefs.SetInt ("punAbdi", iHave);
+			ammo = 8;
+			PlayerPrefs.SetInt ("punAbdi", ammo);
 		}
 
-		if (kampreTa.gameObject.CompareTag ("SontoloYo"))
+		if (other.gameObject.CompareTag ("SontoloYo"))
 		{
-			Destroy (kampreTa.gameObject);
+			Destroy (other.gameObject);
 		}
 
-		if (kampreTa.gameObject.CompareTag ("LorDuE"))
+		if (other.gameObject.CompareTag ("LorDuE"))
 		{
 			Destroy (gameObject);
-			Destroy (kampreTa.gameObject);
+			Destroy (other.gameObject);
 			Instantiate (suaraBerem);
 			Instantiate (bintangBerem, transform.position, transform.rotation);
 			// 2222 in "itungTewas" is the death signal read by FabBeremTiga.
@@ -214,7 +210,7 @@ public class AdaGue : MonoBehaviour {
 			PlayerPrefs.SetInt ("itungTewas", 2222);
 		}
 
-		if (kampreTa.gameObject.CompareTag ("SohibNe"))
+		if (other.gameObject.CompareTag ("SohibNe"))
 		{
 			Instantiate (bintangBerem, transform.position, transform.rotation);
 		}

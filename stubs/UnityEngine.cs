@@ -230,6 +230,8 @@ namespace UnityEngine
 			this.z = z;
 		}
 
+		public static Vector3 back { get { return new Vector3 (0f, 0f, -1f); } }
+
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
 
 		public static Vector3 operator * (Vector3 a, float d) { return new Vector3 (a.x * d, a.y * d, a.z * d); }
