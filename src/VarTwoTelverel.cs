@@ -9,24 +9,24 @@ public class VarTwoTelverel : MonoBehaviour
 
     public int inyoNgadat = 11;
 
-    private int nilaiRoger;
-    private int acaKadut;
+    private int killCount;
+    private int pattern;
     private int renDi;
 
-    private bool inyoNgamuk;
+    private bool firstReadDone;
     private bool gembokSatu;
     private bool gembokDua;
 
     //******* ==> untuk level
 
-    private float gasoSpodo = 1.0f;
-    private int tumBuh = 12;
-    private int lePel = 1;
+    private float speedFactor = 1.0f;
+    private int nextLevelKills = 12;
+    private int level = 1;
 
     public int batasTukul = 5;
-    private int tuKul = 1;
+    private int stage = 1;
 
-    private float saatRendi = 5.0f;
+    private float randomTimer = 5.0f;
 
 	/// <summary>
 	/// Resets the run's shared PlayerPrefs keys on every load, so a new game starts at level 1,
@@ -43,8 +43,8 @@ public class VarTwoTelverel : MonoBehaviour
         PlayerPrefs.SetInt("tingKat", 1);
         PlayerPrefs.SetInt("bonusNilai", 33);
 
-        acaKadut = Random.Range(2, 5);
-        PlayerPrefs.SetInt("cekRandom", acaKadut);
+        pattern = Random.Range(2, 5);
+        PlayerPrefs.SetInt("cekRandom", pattern);
 
         gambarError.SetActive(false);
         gambarBerhasil.SetActive(false);
@@ -58,11 +58,11 @@ public class VarTwoTelverel : MonoBehaviour
 
 	void Update()
 	{
-        saatRendi -= Time.deltaTime;
+        randomTimer -= Time.deltaTime;
 
         //################# ==> untuk RANDOM
 
-        if (saatRendi <= 2.6f && !gembokSatu)
+        if (randomTimer <= 2.6f && !gembokSatu)
         {
             // The timer starts at 5 and restarts at 3, so each 3-second cycle picks a value in
             // 2..4 at 2.6 s and stores it at 1.2 s.
@@ -72,69 +72,69 @@ public class VarTwoTelverel : MonoBehaviour
             BikinRandom();
         }
 
-        if (saatRendi <= 1.2f && !gembokDua)
+        if (randomTimer <= 1.2f && !gembokDua)
         {
             gembokDua = true;
             Invoke("SimpanRandom", 0.3f);
             SimpanRandom();
         }
 
-        if (saatRendi <= 0)
+        if (randomTimer <= 0)
         {
-            saatRendi = 3.0f;
+            randomTimer = 3.0f;
             gembokSatu = false;
         }
 
 
         // The score is read only twice per cycle; leveling sees only these reads.
-        if (saatRendi <= 2.5f && !inyoNgamuk)
+        if (randomTimer <= 2.5f && !firstReadDone)
         {
-            inyoNgamuk = true;
-            nilaiRoger = PlayerPrefs.GetInt("entehSomprete");
+            firstReadDone = true;
+            killCount = PlayerPrefs.GetInt("entehSomprete");
         }
 
-        if (saatRendi <= 1.0f && inyoNgamuk)
+        if (randomTimer <= 1.0f && firstReadDone)
         {
-            inyoNgamuk = false;
-            nilaiRoger = PlayerPrefs.GetInt("entehSomprete");            
+            firstReadDone = false;
+            killCount = PlayerPrefs.GetInt("entehSomprete");            
         }
 
         //#########  ==> untuk LEVELING
 
-        if (nilaiRoger >= tumBuh && inyoNgadat == 11)
+        if (killCount >= nextLevelKills && inyoNgadat == 11)
         {
             // 1111 locks leveling until ProgDua restores 11 nine seconds later, so a score past
             // several thresholds still rises one level per unlock.
             inyoNgadat = 1111;
             PlayerPrefs.SetInt("ngaDat", inyoNgadat);
 
-            tumBuh += 12;
-            // The threshold steps by 12: reaching 12 makes tumBuh 24 and the level 2.
-            lePel = tumBuh / 12;
-            PlayerPrefs.SetInt("tingKat", lePel);
+            nextLevelKills += 12;
+            // The threshold steps by 12: reaching 12 makes nextLevelKills 24 and the level 2.
+            level = nextLevelKills / 12;
+            PlayerPrefs.SetInt("tingKat", level);
 
             // Level 5 and every level from 7 check the connection.
-            if (lePel == 5 || lePel >= 7)
+            if (level == 5 || level >= 7)
             {
                 Invoke("alvinoGalak", 4.6f);
             }
 
-            if (lePel >= 13)
+            if (level >= 13)
             {
                 gambarBerhasil.SetActive(true);
                 Invoke("empatPuluh", 7.9f);
             }
 
             // Speed compounds by 0.5% per level: 1.005 after one, about 1.010 after two.
-            gasoSpodo *= 1.005f;
-            PlayerPrefs.SetFloat("gaSpidi", gasoSpodo);
+            speedFactor *= 1.005f;
+            PlayerPrefs.SetFloat("gaSpidi", speedFactor);
 
-            tuKul++;
-            if (tuKul > batasTukul)
+            stage++;
+            if (stage > batasTukul)
             {
-                tuKul = 1;
+                stage = 1;
             }
-            PlayerPrefs.SetInt("giliRan", tuKul);
+            PlayerPrefs.SetInt("giliRan", stage);
 
             Invoke("ProgDua", 9.0f);
         }       
@@ -168,12 +168,12 @@ public class VarTwoTelverel : MonoBehaviour
         SceneManager.LoadScene(1, LoadSceneMode.Additive);
 
         // Levels 2 to 5 load scene 2, levels 6 and up load scene 3.
-        if (lePel < 6)
+        if (level < 6)
         {
             Invoke("LariLagu", 6.0f);
         }
 
-        if(lePel>5)
+        if(level>5)
         {
             Invoke("UberLagu", 6.0f);
         }               
@@ -191,12 +191,12 @@ public class VarTwoTelverel : MonoBehaviour
 
     void BikinRandom()
     {
-        acaKadut = Random.Range(2, 5);
+        pattern = Random.Range(2, 5);
     }
 
     void SimpanRandom()
     {
-        PlayerPrefs.SetInt("cekRandom", acaKadut);
+        PlayerPrefs.SetInt("cekRandom", pattern);
     }
 
     void alvinoGalak()
