@@ -7,70 +7,66 @@ using UnityEngine;
 public class HejoNgoraTumbila : MonoBehaviour
 {
 	public int levelDor;
-	private int tingkaTan;
-	private int ogudNgantuk;
+	private int level;
+	private int levelEndFlag;
 	private int hebatYou;
 	private int inyoSudut;
 	public int sudutNye;
-	private int acaKo;
-	private int ranDe;
+	private int pattern;
 	public GameObject teLor;
 
-	private float gasoKcptan = 1f;
 	public float kecepaTan = 0.9f;
 
-	private float perkalianDulu = 1f;
+	private float moveSpeed = 1f;
 	public float kokangDor;
 	private float saatDor = 14f;
 
 	private float saatBunyi = 10f;
 
-	private int itungGanti;
-	private int itungYee;
-	private int kambingMax;
-	private int bancengPonten = 1;
+	private int killCount;
+	private int score;
+	private int bestScore;
+	private int killPoints = 1;
 	public int rivaPonten = 5;
 
 	public GameObject tarHejo, bomHejoSendiri, kilatHejo, bomHejoSemua;
 
 	private float saatRandom = 5f;
 
-	private bool inyoBos;
-	private float tundaSatuDetik = 2.3f;
-	private bool abangObong;
+	private bool doubleShot;
+	private float doubleShotTimer = 2.3f;
+	private bool firstShotPending;
 
-	private bool inyoNgamuk;
+	private bool firstReadDone;
 	private int jumlahPelor = 15;
 
 
 	void Start () 
 	{
 		// Random.Range with ints excludes the upper bound, so the pattern is 2, 3 or 4.
-		acaKo = Random.Range(2,5);
-		ranDe = acaKo;
-		gasoKcptan = PlayerPrefs.GetFloat ("gaSpidi");
-		tingkaTan = PlayerPrefs.GetInt ("tingKat");
+		pattern = Random.Range(2,5);
+		level = PlayerPrefs.GetInt ("tingKat");
 		// Speed is fixed at spawn; a later change to "gaSpidi" does not affect units already
 		// alive.
-		perkalianDulu = gasoKcptan * kecepaTan; 
+		moveSpeed = PlayerPrefs.GetFloat ("gaSpidi") * kecepaTan; 
 			
 	}
 
 
 	void FixedUpdate () 
 	{
-		if (inyoBos == true) {
+		if (doubleShot == true) {
 			// The double-shot delay runs 2.3 seconds: one shot once 0.2 seconds have passed, a
 			// second when it reaches zero.
-			tundaSatuDetik -= Time.deltaTime;
-			if (tundaSatuDetik <= 2.1f && abangObong == true) {
-				abangObong = false;
-				balikdantembak ();
+			doubleShotTimer -= Time.deltaTime;
+			if (doubleShotTimer <= 2.1f && firstShotPending == true) {
+				firstShotPending = false;
+				FireShot ();
 			}
-			if (tundaSatuDetik <= 0) {
-				inyoBos = false;
-				tundaSatuDetik = 2.3f;
-				balikdantembak ();
+			if (doubleShotTimer <= 0) {
+				doubleShot = false;
+				doubleShotTimer = 2.3f;
+				FireShot ();
 			}
 		}
 
@@ -78,20 +74,20 @@ public class HejoNgoraTumbila : MonoBehaviour
 		if (saatRandom <= 0) {
 			// Every 4 seconds the turn pattern is reread from prefs, replacing the random start
 			// value.
-			ranDe = PlayerPrefs.GetInt ("cekRandom");
+			pattern = PlayerPrefs.GetInt ("cekRandom");
 			saatRandom = 4f;
 			}
 		// The prefs flag is sampled twice per 4-second cycle, at 3.5 and 1.5 seconds remaining.
-		if (saatRandom <= 3.5f && inyoNgamuk == false) {
-			inyoNgamuk = true;
-			ogudNgantuk = PlayerPrefs.GetInt ("ngaDat");
+		if (saatRandom <= 3.5f && firstReadDone == false) {
+			firstReadDone = true;
+			levelEndFlag = PlayerPrefs.GetInt ("ngaDat");
 			}
 
-			if (saatRandom <= 1.5 && inyoNgamuk == true) {
-				inyoNgamuk = false;
-				ogudNgantuk = PlayerPrefs.GetInt ("ngaDat");
+			if (saatRandom <= 1.5 && firstReadDone == true) {
+				firstReadDone = false;
+				levelEndFlag = PlayerPrefs.GetInt ("ngaDat");
 			}
-		if (ogudNgantuk == 1111) 
+		if (levelEndFlag == 1111) 
 		{
 			saatBunyi -= Time.deltaTime;
 			// saatBunyi starts at 10, so this fires on the first frame the flag reads 1111 and the
@@ -112,13 +108,12 @@ public class HejoNgoraTumbila : MonoBehaviour
 	         	}
 
 		}
-		Vector3 lorNo = new Vector3 (0f, 0f, -2f);
-		transform.rotation = Quaternion.AngleAxis (sudutNye, lorNo);
-		transform.Translate (new Vector3 (0f, perkalianDulu, 0f) * Time.deltaTime);
+		transform.rotation = Quaternion.AngleAxis (sudutNye, new Vector3 (0f, 0f, -2f));
+		transform.Translate (new Vector3 (0f, moveSpeed, 0f) * Time.deltaTime);
 
 		saatDor -= Time.deltaTime;
 		// Units fire only from level levelDor up, and stop after jumlahPelor shots.
-		if (tingkaTan >= levelDor && saatDor <= 0 && jumlahPelor > 0) {
+		if (level >= levelDor && saatDor <= 0 && jumlahPelor > 0) {
 			saatDor = kokangDor;
 			Instantiate (tarHejo);
 			Instantiate (teLor, transform.position, transform.rotation);
@@ -135,104 +130,104 @@ public class HejoNgoraTumbila : MonoBehaviour
 		}
 	}
 
-	void balikdantembak()
+	void FireShot()
 	{
 		Instantiate (tarHejo);
 		Instantiate (teLor, transform.position, transform.rotation);
 	}
 
-	void OnTriggerEnter2D (Collider2D obyekLain)
+	void OnTriggerEnter2D (Collider2D other)
 	{
 		// Each marker tag maps the pattern to a turn; bursts on "SohibNe" need a higher level for
 		// each pattern.
-		if (obyekLain.gameObject.CompareTag ("SohibNe")) {
-			if (ranDe == 2) {
+		if (other.gameObject.CompareTag ("SohibNe")) {
+			if (pattern == 2) {
 				sudutNye = sudutNye + 270;
-				if (tingkaTan >= 17) {
-					abangObong = true;
-					inyoBos = true;
+				if (level >= 17) {
+					firstShotPending = true;
+					doubleShot = true;
 				}
 			}
-			if (ranDe == 4) {
+			if (pattern == 4) {
 				sudutNye = sudutNye - 180;
-				if (tingkaTan >= 14) {
-					abangObong = true;
-					inyoBos = true;
+				if (level >= 14) {
+					firstShotPending = true;
+					doubleShot = true;
 				}
 			}
-			if (ranDe == 3) {
+			if (pattern == 3) {
 				sudutNye = sudutNye + 90;
-				if (tingkaTan >= 21) {
-					abangObong = true;
-					inyoBos = true;
+				if (level >= 21) {
+					firstShotPending = true;
+					doubleShot = true;
 				}
 			}
 			}
-		if (obyekLain.gameObject.CompareTag ("AduHe")) {
-			if(ranDe == 3) {			
+		if (other.gameObject.CompareTag ("AduHe")) {
+			if(pattern == 3) {			
 				sudutNye = sudutNye + 270;
                    }
-			if (ranDe == 2) {
+			if (pattern == 2) {
 				sudutNye = sudutNye + 90;
                   }
-			if (ranDe == 4) {
+			if (pattern == 4) {
 				// Pattern 4 passes "AduHe" markers without turning.
 				sudutNye = sudutNye;
 			}
 		}
-		if (obyekLain.gameObject.CompareTag ("KanaNi")) {
-			if (ranDe == 2 || ranDe == 4) {
+		if (other.gameObject.CompareTag ("KanaNi")) {
+			if (pattern == 2 || pattern == 4) {
 				sudutNye = sudutNye + 90;
                      }
-			if (ranDe == 3) {
+			if (pattern == 3) {
 				sudutNye = sudutNye - 180;
 			}
 		}
-		if (obyekLain.gameObject.CompareTag ("KiriNe")) {
-			if (ranDe == 2) {
+		if (other.gameObject.CompareTag ("KiriNe")) {
+			if (pattern == 2) {
 				sudutNye = sudutNye - 180;
                     }
-			if (ranDe == 3 || ranDe == 4 ) {
+			if (pattern == 3 || pattern == 4 ) {
 				sudutNye = sudutNye + 270;
 			}
 		}
-		if (obyekLain.gameObject.CompareTag ("KereNo")) {
-			if (ranDe == 4) {
+		if (other.gameObject.CompareTag ("KereNo")) {
+			if (pattern == 4) {
 				sudutNye = sudutNye + 270;
                     }
-			if (ranDe == 2) {
+			if (pattern == 2) {
 				sudutNye = sudutNye + 90;
                   }
-			if (ranDe == 3) {
+			if (pattern == 3) {
 				sudutNye = sudutNye - 180;
 			}
 		}
-		if (obyekLain.gameObject.CompareTag ("PaGar")) {
+		if (other.gameObject.CompareTag ("PaGar")) {
 			Destroy (gameObject);
 			}
-		if (obyekLain.gameObject.CompareTag ("SontoloYo")) {    
-			Destroy (obyekLain.gameObject);
+		if (other.gameObject.CompareTag ("SontoloYo")) {    
+			Destroy (other.gameObject);
 			}
-		if (obyekLain.gameObject.CompareTag ("PeloRE")) {
-			Destroy (obyekLain.gameObject);
+		if (other.gameObject.CompareTag ("PeloRE")) {
+			Destroy (other.gameObject);
 			Destroy (gameObject);
 			Instantiate (bomHejoSendiri);
 			Instantiate (kilatHejo, transform.position, transform.rotation);
 
-			// The read, increment and write are all done here, so PanggilDodol only rewrites the
+			// The read, increment and write are all done here, so SaveScore only rewrites the
 			// same values.
-			itungGanti = PlayerPrefs.GetInt ("entehSomprete");
-			itungGanti = itungGanti + bancengPonten;
-			PlayerPrefs.SetInt ("entehSomprete",itungGanti);
+			killCount = PlayerPrefs.GetInt ("entehSomprete");
+			killCount = killCount + killPoints;
+			PlayerPrefs.SetInt ("entehSomprete",killCount);
 
-			itungYee = PlayerPrefs.GetInt ("SioMay");
-			itungYee = itungYee + rivaPonten;
-			PlayerPrefs.SetInt ("SioMay", itungYee);
-			PanggilDodol ();
+			score = PlayerPrefs.GetInt ("SioMay");
+			score = score + rivaPonten;
+			PlayerPrefs.SetInt ("SioMay", score);
+			SaveScore ();
 
 		}
-		if (obyekLain.gameObject.CompareTag ("BeRem")) {
-			Destroy (obyekLain.gameObject);
+		if (other.gameObject.CompareTag ("BeRem")) {
+			Destroy (other.gameObject);
 			Destroy (gameObject);
 			Instantiate (bomHejoSendiri);
 			Instantiate (kilatHejo, transform.position, transform.rotation);
@@ -240,26 +235,26 @@ public class HejoNgoraTumbila : MonoBehaviour
 			// Value 2222 tells the LorOgudUih bullets to remove themselves.
 			PlayerPrefs.SetInt ("itungTewas", 2222);
 		}
-		if (obyekLain.gameObject.CompareTag ("BiruSatu")) {
-			Destroy (obyekLain.gameObject);
+		if (other.gameObject.CompareTag ("BiruSatu")) {
+			Destroy (other.gameObject);
 		}
 
 	}
 	/// <summary>
 	/// Updates the high score in "KambingGuling" when the current score exceeds it.
 	/// </summary>
-	void PanggilDodol()
+	void SaveScore()
 	{
 
 
-		PlayerPrefs.SetInt ("entehSomprete",itungGanti);
+		PlayerPrefs.SetInt ("entehSomprete",killCount);
 
-		PlayerPrefs.SetInt ("SioMay", itungYee);
+		PlayerPrefs.SetInt ("SioMay", score);
 
 
-		kambingMax = PlayerPrefs.GetInt ("KambingGuling");
-		if (itungYee > kambingMax) {
-			PlayerPrefs.SetInt ("KambingGuling",itungYee);
+		bestScore = PlayerPrefs.GetInt ("KambingGuling");
+		if (score > bestScore) {
+			PlayerPrefs.SetInt ("KambingGuling",score);
 
 		}
 
