@@ -22,11 +22,11 @@ public class FabBeremTiga : MonoBehaviour {
 	public GameObject soundOver;
 	public GameObject gambarOver;
 
-	private int iHave;
+	private int ammo;
 	private int beremTewas = 22;
-	private float timeAfterTime = 4.9f;
+	private float respawnTimer = 4.9f;
 
-	private float timeBaru = 0.9f;
+	private float pollDelay = 0.9f;
 	private bool duaKonci, tigaKonci, konciKhusus;
 
 	void Start ()
@@ -42,12 +42,12 @@ public class FabBeremTiga : MonoBehaviour {
 	void FixedUpdate ()
 	{
 		// Prefs are polled every 0.9 seconds, so the death signal arrives up to that late.
-		timeBaru -= Time.deltaTime;
+		pollDelay -= Time.deltaTime;
 
-		if (timeBaru <= 0.0f)
+		if (pollDelay <= 0.0f)
 		{
-			iHave = PlayerPrefs.GetInt ("punAbdi");
-			timeBaru = 0.9f;
+			ammo = PlayerPrefs.GetInt ("punAbdi");
+			pollDelay = 0.9f;
 
 			beremTewas = PlayerPrefs.GetInt ("itungTewas");
 		}
@@ -56,26 +56,26 @@ public class FabBeremTiga : MonoBehaviour {
 		// in about 4.9 seconds.
 		if (beremTewas == 2222)
 		{
-			timeAfterTime -= Time.deltaTime;
+			respawnTimer -= Time.deltaTime;
 		}
 
 		// These 0.1-second windows can last several physics steps, so pemusNah may be spawned more
 		// than once in each.
-		if (timeAfterTime <= 3.6f && timeAfterTime >= 3.5f && jumlahBerem > 0)
+		if (respawnTimer <= 3.6f && respawnTimer >= 3.5f && jumlahBerem > 0)
 		{
 			Instantiate (pemusNah, transform.position, transform.rotation);
 		}
 
-		if (timeAfterTime <= 2.2f && timeAfterTime >= 2.1f && jumlahBerem > 0)
+		if (respawnTimer <= 2.2f && respawnTimer >= 2.1f && jumlahBerem > 0)
 		{
 			Instantiate (pemusNah, transform.position, transform.rotation);
 		}
 
 		// Each lock allows every life's respawn only once; resetting to 22 stops the countdown
 		// until the next death.
-		if (jumlahBerem == 2 && timeAfterTime <= 0.0f && !duaKonci && beremTewas == 2222)
+		if (jumlahBerem == 2 && respawnTimer <= 0.0f && !duaKonci && beremTewas == 2222)
 		{
-			timeAfterTime = 4.9f;
+			respawnTimer = 4.9f;
 			duaKonci = true;
 			Instantiate (genDut, transform.position, transform.rotation);
 			beremTewas = 22;
@@ -86,9 +86,9 @@ public class FabBeremTiga : MonoBehaviour {
 			tankDua.SetActive (false);
 		}
 
-		if (jumlahBerem == 1 && timeAfterTime <= 0.0f && !tigaKonci && beremTewas == 2222)
+		if (jumlahBerem == 1 && respawnTimer <= 0.0f && !tigaKonci && beremTewas == 2222)
 		{
-			timeAfterTime = 4.0f;
+			respawnTimer = 4.0f;
 			tigaKonci = true;
 			beremTewas = 22;
 			PlayerPrefs.SetInt ("itungTewas", 22);
@@ -99,7 +99,7 @@ public class FabBeremTiga : MonoBehaviour {
 			Instantiate (deleTox, transform.position, transform.rotation);
 		}
 
-		if (jumlahBerem == 0 && timeAfterTime <= 0.0f && !konciKhusus)
+		if (jumlahBerem == 0 && respawnTimer <= 0.0f && !konciKhusus)
 		{
 			fabPaused.SetActive (false);
 			
@@ -110,7 +110,7 @@ public class FabBeremTiga : MonoBehaviour {
 
 			// -5 and 555 keep every life and spawn branch from matching again.
 			jumlahBerem = -5;
-			timeAfterTime = 555.0f;
+			respawnTimer = 555.0f;
 			beremTewas = 22;
 			PlayerPrefs.SetInt ("itungTewas", 22);
 			PlayerPrefs.SetInt ("punAbdi", 0);
@@ -125,24 +125,24 @@ public class FabBeremTiga : MonoBehaviour {
 			Invoke ("Sompreti", 6.4f);
 		}
 
-		if (iHave > 0)
+		if (ammo > 0)
 		{
 			siKedip.SetActive (true);
 		}
-		if (iHave <= 0)
+		if (ammo <= 0)
 		{
 			siKedip.SetActive (false);
 		}
 
 		// Ammo text is blank at 0 or below.
-		if (iHave > 0)
+		if (ammo > 0)
 		{
-			pelorGue.text = iHave.ToString ();
+			pelorGue.text = ammo.ToString ();
 		}
 
-		if (iHave <= 0)
+		if (ammo <= 0)
 		{
-			pelorGue.text = ("  ").ToString ();
+			pelorGue.text = "  ";
 		}
 	}
 
@@ -152,7 +152,7 @@ public class FabBeremTiga : MonoBehaviour {
 	void lahirPertamaBerem ()
 	{
 		Instantiate (pemusNah, transform.position, transform.rotation);
-		timeAfterTime = 4.9f;
+		respawnTimer = 4.9f;
 		Instantiate (genDut, transform.position, transform.rotation);
 		beremTewas = 22;
 		PlayerPrefs.SetInt ("itungTewas", 22);

@@ -15,37 +15,35 @@ public class FabBlueKamprete : MonoBehaviour {
 
 	private float saatMuncul = 33.0f;
 	private float siklusLahir = 85.0f;
-	private int ranDu = 4;
+	private int pattern = 4;
 
 	private bool konciPertama;
 	private bool konciKedua;
 	private float jedaPembacaan = 1.1f;
-	private int lavaL;
 
 	void Awake ()
 	{
 		// Kill count resets at each level load.
 		PlayerPrefs.SetInt ("tewasTank", 0);
 		padaLevel = PlayerPrefs.GetInt ("tingKat");
-		lavaL = padaLevel;
 	}
 	
 	void Start ()
 	{
 		// Banner type depends on level; each is requested twice, 0.8 seconds apart.
-		if (lavaL == 2)
+		if (padaLevel == 2)
 		{
 			Invoke ("LansungShowBannerThr", 4.4f);
 			Invoke ("LansungShowBannerThr", 5.2f);
 		}
 		
-		if (lavaL == 3)
+		if (padaLevel == 3)
 		{
 			Invoke ("LansungShowBannerAut", 4.4f);
 			Invoke ("LansungShowBannerAut", 5.2f);
 		}
 
-		if (lavaL >= 4)
+		if (padaLevel >= 4)
 		{
 			Invoke ("LansungShowBannerStd", 4.4f);
 			Invoke ("LansungShowBannerStd", 5.2f);
@@ -60,26 +58,26 @@ public class FabBlueKamprete : MonoBehaviour {
 		// the read happens once per cycle.
 		if (saatMuncul <= 2.0f && saatMuncul > 1.7f)
 		{
-			ranDu = PlayerPrefs.GetInt ("cekRandom");
+			pattern = PlayerPrefs.GetInt ("cekRandom");
 			saatMuncul = 1.1f;
 		}
 
 		// Any value other than 2, 3 or 4 leaves the timer below zero with no spawn.
-		if (saatMuncul <= 0.0f && ranDu == 3)
+		if (saatMuncul <= 0.0f && pattern == 3)
 		{
 			Instantiate (munculTiga);
 			saatMuncul = siklusLahir;
 		}
 
 		// Wave 2 spawns both enemies and waits 123 seconds instead of 85.
-		if (saatMuncul <= 0.0f && ranDu == 2)
+		if (saatMuncul <= 0.0f && pattern == 2)
 		{
 			Instantiate (munculDua);
 			Instantiate (munculTiga);
 			saatMuncul = 123.0f;
 		}
 		
-		if (saatMuncul <= 0.0f && ranDu == 4)
+		if (saatMuncul <= 0.0f && pattern == 4)
 		{
 			Instantiate (munculDua);
 			saatMuncul = siklusLahir;
