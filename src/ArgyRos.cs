@@ -5,14 +5,11 @@ using UnityEngine;
 /// </summary>
 public class ArgyRos : MonoBehaviour {
 
-	private int gambarAwal;
 	private float delayNya = 5.5f;
 	
 	void Awake ()
 	{
-		gambarAwal = PlayerPrefs.GetInt ("nilaiDariOver");
-
-		if (gambarAwal == 88)
+		if (PlayerPrefs.GetInt ("nilaiDariOver") == 88)
 		{
 			Destroy (gameObject);
 		}
@@ -24,11 +21,11 @@ public class ArgyRos : MonoBehaviour {
 
 		if(delayNya <= 0.0f)
 		{
-			PanggilMisro ();
+			PanggilHancur ();
 		}
 	}
 
-	void PanggilMisro ()
+	void PanggilHancur ()
 	{
 		Destroy (gameObject);
 	}

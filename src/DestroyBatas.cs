@@ -6,19 +6,19 @@ using UnityEngine;
 public class DestroyBatas : MonoBehaviour {
 
 	public int levelBatas = 5;
-	private int leveLoo;
+	private int level;
 
 	/// <summary>
 	/// The level is read in Awake so Start can test it.
 	/// </summary>
 	void Awake ()
 	{
-		leveLoo = PlayerPrefs.GetInt ("tingKat");
+		level = PlayerPrefs.GetInt ("tingKat");
 	}
 
 	void Start ()
 	{
-		if (leveLoo >= levelBatas)
+		if (level >= levelBatas)
 		{
 			Destroy (gameObject);
 		}

@@ -2,10 +2,9 @@ using UnityEngine;
 
 public class LorMosehGo : MonoBehaviour 
 {
-	private float gasoMoseh = 1f;
 	public float spidiMoseh = 1.8f;
 
-	private float dikaliAjeDulu;
+	private float moveSpeed;
 	/// <summary>
 	/// Mode flag: 0 makes the bullet stop on "SohibNe", 77 destroys the "SohibNe" object instead.
 	/// </summary>
@@ -13,29 +12,28 @@ public class LorMosehGo : MonoBehaviour
 
 	void Start ()
 	{
-		gasoMoseh = PlayerPrefs.GetFloat ("gaSpidi");
-		dikaliAjeDulu = gasoMoseh * spidiMoseh;
+		moveSpeed = PlayerPrefs.GetFloat ("gaSpidi") * spidiMoseh;
 	}
 	void Update () 
 	{
 
 
-		transform.Translate (new Vector3 (0f, dikaliAjeDulu, 0f) * Time.deltaTime);
+		transform.Translate (new Vector3 (0f, moveSpeed, 0f) * Time.deltaTime);
 	}
-	void OnTriggerEnter2D (Collider2D otherTag)
+	void OnTriggerEnter2D (Collider2D other)
 	{
-		if (otherTag.gameObject.CompareTag ("LorDuE")) {
+		if (other.gameObject.CompareTag ("LorDuE")) {
 			Destroy (gameObject);
 			}
-		if (otherTag.gameObject.CompareTag ("TemBok")) {
+		if (other.gameObject.CompareTag ("TemBok")) {
 			Destroy (gameObject);
 			}
-		if (nolGakTembus == 0 && otherTag.gameObject.CompareTag ("SohibNe")) {
+		if (nolGakTembus == 0 && other.gameObject.CompareTag ("SohibNe")) {
 			Destroy (gameObject);
 			}
 		// Any other value lets the bullet pass "SohibNe" untouched.
-		if (nolGakTembus == 77 && otherTag.gameObject.CompareTag ("SohibNe")) {
-			Destroy (otherTag.gameObject);
+		if (nolGakTembus == 77 && other.gameObject.CompareTag ("SohibNe")) {
+			Destroy (other.gameObject);
 		}
 		}
 	}

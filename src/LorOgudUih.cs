@@ -2,9 +2,8 @@ using UnityEngine;
 
 public class LorOgudUih : MonoBehaviour
 {
-	private float gaSo = 1f;
-	private float spiDi = 2.85f;
-	private float kaliDulu;
+	private float speedScale = 2.85f;
+	private float moveSpeed;
 	/// <summary>
 	/// Prefs are polled every 0.4 seconds, so removal can lag a player death by up to that long.
 	/// </summary>
@@ -14,8 +13,7 @@ public class LorOgudUih : MonoBehaviour
 	void Start () 
 	{
 
-		gaSo = PlayerPrefs.GetFloat ("gaSpidi");
-		kaliDulu = gaSo * spiDi;
+		moveSpeed = PlayerPrefs.GetFloat ("gaSpidi") * speedScale;
 	
 	}
 	
@@ -23,7 +21,7 @@ public class LorOgudUih : MonoBehaviour
 	void Update ()
 	{				
 
-		transform.Translate (new Vector3 (0f, kaliDulu, 0f) * Time.deltaTime);
+		transform.Translate (new Vector3 (0f, moveSpeed, 0f) * Time.deltaTime);
 
 		pembacaan -= Time.deltaTime;
 		if (pembacaan <= 0) {
@@ -37,15 +35,15 @@ public class LorOgudUih : MonoBehaviour
 
 		}
 	}
-	void OnTriggerEnter2D (Collider2D tagLain)
+	void OnTriggerEnter2D (Collider2D other)
 	{
-		if (tagLain.gameObject.CompareTag ("TemBok")) {
+		if (other.gameObject.CompareTag ("TemBok")) {
 			Destroy (gameObject);
 		}
-		if (tagLain.gameObject.CompareTag ("LorDuE")) {
+		if (other.gameObject.CompareTag ("LorDuE")) {
 			Destroy (gameObject);
 			// Opposing bullets destroy each other.
-			Destroy (tagLain.gameObject);
+			Destroy (other.gameObject);
 		}
 
 	}

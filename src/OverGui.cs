@@ -5,13 +5,13 @@ public class OverGui : MonoBehaviour
 	public Texture2D tombolQuit;
 	public Texture2D tombolPlayLagi;
 
-	private int lovoL;
+	private int level;
 
 	void Awake ()
 	{
 	// Cleared on load so only a replay press sets the 88 flag.
 	PlayerPrefs.SetInt ("nilaiDariOver", 0);
-		lovoL = PlayerPrefs.GetInt ("tingKat");
+		level = PlayerPrefs.GetInt ("tingKat");
 	}
 	void Start () 
 	{
@@ -23,11 +23,11 @@ public class OverGui : MonoBehaviour
 		// Positions are scaled from a 720x1280 layout; integer math truncates each coordinate.
 		if (GUI.RepeatButton (new Rect (Screen.width * 526 / 720, Screen.height * 1190 / 1280, Screen.width * 74 / 720, Screen.height * 74 / 1280), tombolPlayLagi)) {
 			// Levels 3, 5 and even levels from 6 set the flags for the splash screen on replay.
-			if (lovoL == 3 || lovoL == 5) {
+			if (level == 3 || level == 5) {
 				PlayerPrefs.SetInt ("nilaiDariOver", 88);
 				PlayerPrefs.SetInt ("splashOn", 2020);
               }
-			if(lovoL >= 6 && lovoL % 2 == 0){
+			if(level >= 6 && level % 2 == 0){
 				
 				PlayerPrefs.SetInt ("nilaiDariOver", 88);
 				PlayerPrefs.SetInt ("splashOn", 2020);

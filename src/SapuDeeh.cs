@@ -2,19 +2,19 @@ using UnityEngine;
 
 public class SapuDeeh : MonoBehaviour
 {
-	private float deltatiMe = 8f;
+	private float lifetime = 8f;
 
 	void Update () 
 	{
-		deltatiMe -= Time.deltaTime;
+		lifetime -= Time.deltaTime;
 	  // Moves down at 22 units per second for 8 seconds, then destroys itself.
 	  transform.Translate (new Vector3 (0, -22f, 0) * Time.deltaTime);
-		if (deltatiMe <= 0) {
-			GoSubProgram ();
+		if (lifetime <= 0) {
+			PanggilHancur ();
 		}
 		}
 
-	void GoSubProgram()
+	void PanggilHancur()
 	{
 		Destroy (gameObject);
 	}

@@ -9,30 +9,30 @@ public class bukaDepanAyme : MonoBehaviour
     private bool anakKonci;
     public float spidi = 1.0f;
     public float spede = 1.0f;
-    private float wakto = 6.3f;
+    private float timer = 6.3f;
 
     void Update()
     {
-        wakto -= Time.deltaTime;
+        timer -= Time.deltaTime;
 
-        if(wakto <= 3.5f)
+        if(timer <= 3.5f)
         {
             transform.Translate(new Vector3(spidi,spede,0) * Time.deltaTime);
         }
 
-        if(wakto <= 3.2f && !anakKonci)
+        if(timer <= 3.2f && !anakKonci)
         {
             Instantiate(mulaiSceno);
             anakKonci = true;
         }
 
-        if(wakto <= -13.0f)
+        if(timer <= -13.0f)
         {
-            PanggilOgud();
+            PanggilHancur();
         }
     }
 
-    void PanggilOgud()
+    void PanggilHancur()
     {
         Destroy(gameObject);
     }

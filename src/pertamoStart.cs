@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class pertamoStart : MonoBehaviour
 {
-    private float delaYed = 6.9f;
+    private float lifetime = 6.9f;
 
     private int nilaiAd = 1945;
 
@@ -27,15 +27,15 @@ public class pertamoStart : MonoBehaviour
 
     void Update()
     {
-        delaYed -= Time.deltaTime;
+        lifetime -= Time.deltaTime;
 
-        if(delaYed <= 0)
+        if(lifetime <= 0)
         {
-            PanggilCombro();
+            PanggilHancur();
             
             // The large reset stops a second call before the deferred Destroy runs; the object
             // goes away 6.9 s in.
-            delaYed = 7200;
+            lifetime = 7200;
         }
     }
 
@@ -51,7 +51,7 @@ public class pertamoStart : MonoBehaviour
         );
     }
 
-    void PanggilCombro()
+    void PanggilHancur()
     {
         Destroy(gameObject);
     }
