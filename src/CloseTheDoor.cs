@@ -41,7 +41,6 @@ public class CloseTheDoor : MonoBehaviour {
 			{
 				Invoke ("InterstitialNongol", 6.9f);
 			}
-			closing = true;
 		}
 
 		if (pasGanti == 1111)

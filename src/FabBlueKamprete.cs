@@ -102,7 +102,6 @@ public class FabBlueKamprete : MonoBehaviour {
 				Invoke ("BannerDiTelverel", 0.15f);
 				Invoke ("BannerDiTelverel", 0.30f);
 				Invoke ("BannerDiTelverel", 0.45f);
-				konciPertama = true;
 			}
 
 			if (tankTewas == 12 && !konciKedua)
@@ -111,7 +110,6 @@ public class FabBlueKamprete : MonoBehaviour {
 				// The interstitial loads twice, 0.45 seconds apart, once per level.
 				Invoke ("PanggilInterstitial", 1.1f);
 				Invoke ("PanggilInterstitial", 1.55f);
-				konciKedua = true;
 			}
 			jedaPembacaan = 1.1f;
 		}
